@@ -1,0 +1,23 @@
+#pragma warning disable 1591
+
+namespace CalnoVel {
+	
+	
+	/// <summary>
+	///  Fake class which represents the generated Resource class found in the obj folder of the main library project
+	///  </summary>
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.99.25")]
+	public partial class Resource {
+		
+		public partial class Style {
+			
+			static Style() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
+			}
+		}
+	}
+}
+#pragma warning restore 1591

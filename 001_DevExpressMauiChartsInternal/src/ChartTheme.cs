@@ -1,0 +1,6 @@
+namespace DevExpress.Maui.Charts {
+    public enum ChartTheme {
+        Dark,
+        Light
+    }
+}

@@ -6,7 +6,6 @@ namespace CalnoVel {
 	/// <summary>
 	///  Fake class which represents the generated Resource class found in the obj folder of the main library project
 	///  </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.99.25")]
 	public partial class Resource {
 		
 		public partial class Style {

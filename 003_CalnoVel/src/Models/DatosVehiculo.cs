@@ -1,0 +1,15 @@
+namespace CalnoVel.Models;
+
+/// <summary>
+/// One vehicle as the detail screens show it.
+/// </summary>
+public class DatosVehiculo
+{
+    public int id { get; set; }
+    public string marca { get; set; }
+    public string modelo { get; set; }
+    public int anio { get; set; }
+    public string dominio { get; set; }
+    public int kilometrajeActual { get; set; }
+    public string proximoServicio { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace CalnoVel.ViewModel;
+
+/// <summary>
+/// The Shell's binding context; the Shell binds nothing of it yet.
+/// </summary>
+public class MainPageViewModel
+{
+}

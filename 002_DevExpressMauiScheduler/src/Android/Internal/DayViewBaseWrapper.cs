@@ -132,9 +132,9 @@ namespace DevExpress.Maui.Scheduler.Android.Internal {
 			} else {
 				Element.NavigateBackward(-scrollDelta);
 			}
-			// No ApplyChanges arrived during navigation, so nothing new is returned. The flag is
-			// left set on this path.
+			// No ApplyChanges arrived during navigation, so nothing new is returned.
 			if (currentUpdateDescriptor == null) {
+				disableApplyChanges = false;
 				return new DayContainerViewInfo[0];
 			}
 			var result = new List<DayContainerViewInfo>(currentUpdateDescriptor.NewContainers.Count);

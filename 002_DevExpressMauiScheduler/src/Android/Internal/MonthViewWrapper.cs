@@ -180,9 +180,9 @@ namespace DevExpress.Maui.Scheduler.Android.Internal {
 			} else {
 				Element.NavigateBackward(-scrollDelta);
 			}
-			// Navigation raised no ApplyChanges, so an empty array is returned; the flag stays set
-			// on this path.
+			// Navigation raised no ApplyChanges, so an empty array is returned.
 			if (currentUpdateDescriptor == null) {
+				disableApplyChanges = false;
 				return new WeekContainerViewInfo[0];
 			}
 			var result = new List<WeekContainerViewInfo>(currentUpdateDescriptor.NewContainers.Count);

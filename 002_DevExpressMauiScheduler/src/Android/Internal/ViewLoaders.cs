@@ -1,6 +1,7 @@
 using DevExpress.Android.Scheduler;
 using DevExpress.Android.Scheduler.Providers;
 using DevExpress.Android.Scheduler.ViewInfos;
+using DevExpress.Maui.Scheduler.Native;
 
 namespace DevExpress.Maui.Scheduler.Android.Internal {
 	/// <summary>

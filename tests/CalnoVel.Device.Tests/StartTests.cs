@@ -1,0 +1,26 @@
+using CalnoVel.Api;
+using CalnoVel.Device;
+using Xunit;
+
+namespace CalnoVel.Device.Tests;
+
+public class StartTests
+{
+    [Fact]
+    public async Task StartsOnLoginAndSignsInToMisVehiculos()
+    {
+        await using var api = await ApiServer.StartAsync();
+        Environment.SetEnvironmentVariable("CALNOVEL_API_URL", api.Urls.First());
+        Environment.SetEnvironmentVariable("CALNOVEL_PREFERENCES", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"));
+        var phone = new Phone(TextReader.Null, TextWriter.Null);
+
+        phone.Start();
+        Assert.Contains("== Login ==", phone.Screen());
+        phone.Run("type EmailText ana@example.com");
+        phone.Run("type PasswordText Ana12345");
+        var screen = phone.Run("tap btnIngresar");
+
+        Assert.Contains("== ListCarsUser ==", screen);
+        Assert.Contains("Toyota Corolla", screen);
+    }
+}

@@ -57,7 +57,6 @@ public static class ApiServer
         app.MapPost("/api/auth/change-password", (HttpRequest r, CambioClave b) => Auth(r, c =>
         {
             if (c.Password != b.Password) return Msg(400, "La contraseña actual es incorrecta");
-            if (string.IsNullOrEmpty(b.NewPassword)) return Msg(400, "Ingrese la contraseña nueva");
             if (b.NewPassword != b.ConfirmNewPassword) return Msg(400, "Las contraseñas nuevas no coinciden");
             c.Password = b.NewPassword;
             return Msg(200, "Su contraseña fue actualizada");

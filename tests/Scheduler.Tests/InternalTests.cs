@@ -2,6 +2,9 @@ using System.ComponentModel;
 using DevExpress.Maui.Scheduler.Internal;
 using Xunit;
 
+// The views, their appearances and XAML loading belong to one UI thread, as in an app.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Scheduler.Tests;
 
 public class InternalTests {

@@ -20,7 +20,6 @@ namespace DevExpress.Maui.Scheduler {
         public bool Equals(TimeSpanRange other) { return Start == other.Start && End == other.End; }
         public override bool Equals(object obj) { return obj is TimeSpanRange other && Equals(other); }
         public override int GetHashCode() { return HashCode.Combine(Start, End); }
-        public override string ToString() { return Start + "-" + End; }
     }
 
     public struct DateTimeRange : IEquatable<DateTimeRange> {
@@ -40,7 +39,6 @@ namespace DevExpress.Maui.Scheduler {
         public bool Equals(DateTimeRange other) { return Start == other.Start && End == other.End; }
         public override bool Equals(object obj) { return obj is DateTimeRange other && Equals(other); }
         public override int GetHashCode() { return HashCode.Combine(Start, End); }
-        public override string ToString() { return Start + " - " + End; }
     }
 
     public class DateTimeRangeCollection : List<DateTimeRange> {

@@ -25,31 +25,14 @@ namespace DevExpress.Maui.Scheduler {
         }
 
         public Color HeaderItemBackgroundColor { get { return GetHeaderItemBackgroundColor(); } }
-        public Color HeaderItemBorderColor { get { return GetHeaderItemBorderColor(); } }
-        public Thickness HeaderItemContentPadding { get { return GetHeaderItemContentPadding(); } }
-        public Thickness HeaderItemBorderThickness { get { return GetHeaderItemBorderThickness(); } }
         public Color HeaderItemWeekDayTextColor { get { return GetHeaderItemWeekDayTextColor(); } }
-        public double HeaderItemWeekDayTextFontSize { get { return GetHeaderItemWeekDayTextFontSize(); } }
-        public FontAttributes HeaderItemWeekDayTextFontAttributes { get { return GetHeaderItemWeekDayTextFontAttributes(); } }
-        public string HeaderItemWeekDayTextFontFamily { get { return GetHeaderItemWeekDayTextFontFamily(); } }
         public Color HeaderItemTodayWeekDayTextColor { get { return GetHeaderItemTodayWeekDayTextColor(); } }
-        public double HeaderItemTodayWeekDayTextFontSize { get { return GetHeaderItemTodayWeekDayTextFontSize(); } }
-        public FontAttributes HeaderItemTodayWeekDayTextFontAttributes { get { return GetHeaderItemTodayWeekDayTextFontAttributes(); } }
-        public string HeaderItemTodayWeekDayTextFontFamily { get { return GetHeaderItemTodayWeekDayTextFontFamily(); } }
 
         /// <summary>
         /// A value set on the view's appointment appearance, else the theme's appointment default.
         /// </summary>
         public Color AppointmentBorderColor { get { return GetCustomAppointmentBorderColor() ?? GetDefaultAppointmentBorderColor(); } }
-        public Thickness AppointmentBorderThickness { get { return GetCustomAppointmentBorderThickness() ?? GetDefaultAppointmentBorderThickness(); } }
-        public Thickness AppointmentContentPadding { get { return GetCustomAppointmentContentPadding() ?? GetDefaultAppointmentContentPadding(); } }
-        public Color AppointmentIconTintColor { get { return GetCustomAppointmentIconTintColor() ?? GetDefaultAppointmentIconTintColor(); } }
         public Color AppointmentTextColor { get { return GetCustomAppointmentTextColor() ?? GetDefaultAppointmentTextColor(); } }
-        public double AppointmentTextFontSize { get { return GetCustomAppointmentTextFontSize() ?? GetDefaultAppointmentTextFontSize(); } }
-        public string AppointmentTextFontFamily { get { return GetCustomAppointmentTextFontFamily(); } }
-        public FontAttributes AppointmentTextFontAttributes { get { return GetCustomAppointmentTextFontAttributes() ?? GetDefaultAppointmentFontAttributes(); } }
-        public IAppointmentCustomizer AppointmentCustomizer { get { return GetCustomAppointmentCustomizer(); } }
-        public double AppointmentStatusWidth { get { return GetCustomAppointmentStatusWidth() ?? (double)Theme["Appointment_StatusWidth"]; } }
 
         protected Color GetDefaultAppointmentBorderColor() { return (Color)Theme["Appointment_BorderColor"]; }
         protected Thickness GetDefaultAppointmentBorderThickness() { return (Thickness)Theme["Appointment_BorderThickness"]; }

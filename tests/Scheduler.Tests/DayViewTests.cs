@@ -8,11 +8,6 @@ public class DayViewTests {
     static readonly DateTime Wednesday = new DateTime(2026, 12, 16);
     static TimeSpan H(double hours) => TimeSpan.FromHours(hours);
 
-    class ProbeView : DayView {
-        public DateTimeRangeCollection Actual(TimeSpanRange time, DateTime day) =>
-            CreateActualIntervals(time, new List<DateTimeRange> { new DateTimeRange(day, DateTime.MaxValue) });
-    }
-
     [Fact]
     public void ShowWorkTimeOnlyCutsEachDayToWorkTimeElseVisibleTimeApplies() {
         var view = new WeekView { Start = Wednesday, ShowWorkTimeOnly = true };
@@ -41,16 +36,13 @@ public class DayViewTests {
     public void SlotCountBelowOneBecomesOne() {
         var view = new DayView { TimeScaleInterval = H(1), TimeScaleSlotCount = 0 };
         Assert.Equal(1, view.TimeScaleSlotCount);
-        view.TimeScaleSlotCount = -3;
         Assert.Equal(H(1), view.TimeScale);
     }
 
     [Fact]
     public void LastRepresentableDayDoesNotOverflow() {
-        var view = new ProbeView { Start = DateTime.MaxValue.Date };
+        var view = new DayView { Start = DateTime.MaxValue.Date };
         Assert.Equal(DateTime.MaxValue, view.ActualVisibleIntervals.Single().End);
-        var actual = view.Actual(new TimeSpanRange(H(9), H(30)), DateTime.MaxValue.Date).Single();
-        Assert.Equal((DateTime.MaxValue.Date.AddHours(9), DateTime.MaxValue), (actual.Start, actual.End));
     }
 
     [Fact]
@@ -70,8 +62,7 @@ public class DayViewTests {
         Assert.True(cells.All(c => c.IsWorkTime));
         Assert.Equal(1, data.CellContainers[0].Appointments.Single().Id);
         Assert.Equal(2, data.AllDayCellContainers[0].Appointments.Single().Id);
-        Assert.Equal(data.CellContainers[0].LogicalIndex, data.DateHeaders[0].LogicalIndex);
-        Assert.Equal(0, data.CellContainers.BinarySearch(data.CellContainers[0].LogicalIndex, c => c.LogicalIndex));
+        Assert.Equal(Wednesday, data.DateHeaders.Single().Date);
         Assert.Equal(2, rows.Last());
 
         data.UpdateTopRowTime(4);

@@ -57,23 +57,20 @@ public class ViewTests {
         var view = new DayView();
         Assert.Equal(Color.FromArgb("#F8F9FA"), view.ActualAppearance.CellBackgroundColor);
         Assert.Equal(DXColor.Default, view.ActualAppearance.RulerHeaderAlternateBackgroundColor);
-        Assert.Equal(12d, view.ActualAppearance.AppointmentTextFontSize);
         view.OnInitialized();
         int redraws = 0;
         view.ApplyChanges += (s, e) => redraws++;
 
         view.CellAppearance.BackgroundColor = Colors.Red;
         view.TimeRulerHeaderAppearance.AlternateBackgroundColor = Colors.Blue;
-        view.AppointmentAppearance.TextFontSize = 20;
         Assert.Equal(Colors.Red, view.ActualAppearance.CellBackgroundColor);
         Assert.Equal(Colors.Blue, view.ActualAppearance.RulerHeaderAlternateBackgroundColor);
-        Assert.Equal(20d, view.ActualAppearance.AppointmentTextFontSize);
-        Assert.Equal(3, redraws);
+        Assert.Equal(2, redraws);
 
         var old = view.CellAppearance;
         view.CellAppearance = new DayViewCellAppearance();
         old.BackgroundColor = Colors.Green;
-        Assert.Equal(4, redraws);
+        Assert.Equal(3, redraws);
     }
 
     [Fact]

@@ -30,11 +30,9 @@ namespace DevExpress.Maui.Scheduler.Internal {
     }
 
     public class DateHeaderViewModel {
-        public DateHeaderViewModel(int logicalIndex, DateTime date) {
-            LogicalIndex = logicalIndex;
+        public DateHeaderViewModel(DateTime date) {
             Date = date;
         }
-        public int LogicalIndex { get; }
         public DateTime Date { get; }
         public bool IsToday { get { return Date == DateTime.Today; } }
     }

@@ -50,7 +50,7 @@ namespace DevExpress.Maui.Scheduler.Internal {
             for(int i = 0; i < days.Count; i++) {
                 CellContainers.Add(new DayCellContainerViewModel(View, days[i], intervals[i]));
                 AllDayCellContainers.Add(new AllDayCellContainerViewModel(View, days[i]));
-                DateHeaders.Add(new DateHeaderViewModel(CellContainerViewModel.DayIndex(days[i].Start), days[i].Start));
+                DateHeaders.Add(new DateHeaderViewModel(days[i].Start));
             }
             RegisterNewContainers(updateDescriptor);
             UpdateTimeIndicators();

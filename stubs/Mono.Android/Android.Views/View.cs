@@ -1,10 +1,7 @@
-// Stand-in for the Android platform's View: the base of native views, kept with the Context it was created in.
+// Stand-in for the Android platform's View: the base of native views, created in a Context.
 namespace Android.Views {
     public class View : Java.Lang.Object {
         public View(Android.Content.Context context) {
-            Context = context;
         }
-
-        public Android.Content.Context Context { get; }
     }
 }

@@ -4,7 +4,6 @@ using Android.Content;
 using DevExpress.Android.Scheduler.Providers;
 using DevExpress.Android.Scheduler.ViewInfos;
 using DevExpress.Android.Scheduler.ViewInfos.Containers;
-using DevExpress.Maui.Core.Internal.Converters;
 using DevExpress.Maui.Scheduler.Android.Internal;
 using DevExpress.Maui.Scheduler.Internal;
 using AndroidColor = global::Android.Graphics.Color;
@@ -138,7 +137,7 @@ namespace DevExpress.Maui.Scheduler.Native {
 		}
 
 		static AndroidColor ToNative(Color color) {
-			return new AndroidColor(color.ToArgb());
+			return new AndroidColor(color.ToInt());
 		}
 	}
 }

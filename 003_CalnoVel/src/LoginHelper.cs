@@ -12,7 +12,6 @@ public static class LoginHelper
     internal const string TokenKey = "Token";
     internal const string EmailKey = "Email";
     internal const string PasswordKey = "Password";
-    static readonly string[] SessionKeys = { TokenKey, EmailKey, PasswordKey, "ClienteEmail", "ClienteNombre", "ClienteApellido", "ClienteCelular" };
 
     /// <summary>
     /// Automatic sign-in with the stored session; without one nothing happens and the user signs in
@@ -27,12 +26,14 @@ public static class LoginHelper
     }
 
     /// <summary>
-    /// Signs in, stores the session and the client's data, then goes to //route. A refused sign-in
-    /// throws with the backend's message.
+    /// Signs in, stores the session and the client's data in place of what an earlier session
+    /// stored (its lists are fetched again), then goes to //route. A refused sign-in throws with the
+    /// backend's message.
     /// </summary>
     public static void Login(string email, string password, string route)
     {
         var respuesta = new ApiService().Login(email, password);
+        Preferences.Clear();
         Preferences.Set(TokenKey, respuesta.Token);
         Preferences.Set(EmailKey, email);
         Preferences.Set(PasswordKey, password);
@@ -64,14 +65,11 @@ public static class LoginHelper
     }
 
     /// <summary>
-    /// Signs out: drops the token, the stored credentials and the client's data.
+    /// Signs out: drops the token, the stored credentials, the client's data and the stored lists.
     /// </summary>
     public static void CerrarSesion()
     {
-        foreach (var key in SessionKeys)
-        {
-            Preferences.Remove(key);
-        }
+        Preferences.Clear();
     }
 
     static bool HasSession()

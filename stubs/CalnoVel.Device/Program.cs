@@ -36,6 +36,7 @@ public class Phone(TextReader input, TextWriter output)
     {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo(Environment.GetEnvironmentVariable("CALNOVEL_LOCALE") ?? "es-AR");
         DispatcherProvider.SetCurrent(new InlineDispatcher());
+        SynchronizationContext.SetSynchronizationContext(new MainThreadContext());
         var prefs = Environment.GetEnvironmentVariable("CALNOVEL_PREFERENCES")
             ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "CalnoVel", "preferences.json");
         var platform = new Platform(prefs, Environment.GetEnvironmentVariable("CALNOVEL_WHATSAPP") != "0", output);
@@ -111,7 +112,7 @@ public class Phone(TextReader input, TextWriter output)
                     if (list.IsEnabled) list.NotifyRowTapped(n - 1, Rows(list)[n - 1]);
                     break;
                 case "tab":
-                    var tab = _shell.CurrentItem.Items.FirstOrDefault(t => string.Equals(t.Title, command[3..].Trim(), StringComparison.OrdinalIgnoreCase));
+                    var tab = !Shell.GetTabBarIsVisible(CurrentPage()) ? null : _shell.CurrentItem.Items.FirstOrDefault(t => string.Equals(t.Title, command[3..].Trim(), StringComparison.OrdinalIgnoreCase));
                     ((IShellItemController)_shell.CurrentItem).ProposeSection(tab ?? throw new ArgumentException("no such tab here"));
                     break;
                 default:
@@ -264,6 +265,18 @@ public class Phone(TextReader input, TextWriter output)
         public bool DispatchDelayed(TimeSpan delay, Action action) { action(); return true; }
         public IDispatcherTimer CreateTimer() => throw new NotSupportedException();
         public IDispatcher GetForCurrentThread() => this;
+    }
+
+    // The main thread: posted work runs at once. A page that leaves the screen asks the platform to
+    // act once its view is unloaded (OnUnloaded, unimplemented on plain net10.0); with no views,
+    // that request is dropped.
+    class MainThreadContext : SynchronizationContext
+    {
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            try { d(state); }
+            catch (NotImplementedException e) when (e.TargetSite?.Name == "OnUnloaded") { }
+        }
     }
 
     // The app's services, plus the alert and action sheet of the screen.

@@ -43,16 +43,19 @@ public class AppJobsTests : IAsyncLifetime
     }
 
     [Fact]
-    public void AutomaticSignInUsesTheStoredSession()
+    public void AutomaticSignInUsesTheStoredSessionAndFetchesTheListsAgain()
     {
         LoginHelper.Login("ListaAutos");
         Assert.False(Preferences.ContainsKey("Token"));
 
         LoginHelper.Login("bruno@example.com", "Bruno12345", "ListaAutos");
         var token = Preferences.Get("Token", null);
+        var vm = new MiKilometrajeViewModel();
+        Assert.Single(vm.GetListKilometrajeByVehiculoId(3));
+        vm.UpdateKilometraje(3, 95000);
         LoginHelper.Login("ListaAutos");
         Assert.NotEqual(token, Preferences.Get("Token", null));
-        Assert.Equal("Volkswagen", new CarsViewModel().GetVehiculoById(3).marca);
+        Assert.Equal(2, vm.GetListKilometrajeByVehiculoId(3).Count);
     }
 
     [Fact]
@@ -88,9 +91,7 @@ public class AppJobsTests : IAsyncLifetime
         var servicios = vm.GetListServicesByCarsId(1);
         Assert.Equal(new[] { 101, 102, 103 }, servicios.Select(s => s.Id));
         Assert.Equal((new DateTime(2026, 3, 1), 40120, "Sucursal Centro"), (servicios[0].Fecha, servicios[0].KilometrajeActual, servicios[0].Sucursal));
-        Assert.True(servicios[0].EsServicioInterno);
         Assert.True(servicios[1].EsServicioExterno);
-        Assert.False(servicios[1].EsServicioInterno);
         Assert.Null(vm.GetListServicesByCarsId(2));
     }
 

@@ -5,7 +5,6 @@ namespace CalnoVel.Models;
 /// </summary>
 public class DatosVehiculo
 {
-    public int id { get; set; }
     public string marca { get; set; }
     public string modelo { get; set; }
     public int anio { get; set; }

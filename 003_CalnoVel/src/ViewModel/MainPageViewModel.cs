@@ -1,7 +1,7 @@
 namespace CalnoVel.ViewModel;
 
 /// <summary>
-/// The Shell's binding context; the Shell binds nothing of it yet.
+/// The Shell's binding context; the Shell binds nothing of it.
 /// </summary>
 public class MainPageViewModel
 {

@@ -23,4 +23,24 @@ public class StartTests
         Assert.Contains("== ListCarsUser ==", screen);
         Assert.Contains("Toyota Corolla", screen);
     }
+
+    [Fact]
+    public async Task AFailedOpenLeavesNoLoadingDialog()
+    {
+        var api = await ApiServer.StartAsync();
+        Environment.SetEnvironmentVariable("CALNOVEL_API_URL", api.Urls.First());
+        Environment.SetEnvironmentVariable("CALNOVEL_PREFERENCES", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"));
+        var phone = new Phone(TextReader.Null, TextWriter.Null);
+        phone.Start();
+        phone.Run("type EmailText ana@example.com");
+        phone.Run("type PasswordText Ana12345");
+        phone.Run("tap btnIngresar");
+        phone.Run("item listViewCars 1");
+        await api.DisposeAsync();
+
+        var screen = phone.Run("tap MiKilometraje");
+
+        Assert.Contains("== ListServicesCars ==", screen);
+        Assert.DoesNotContain("(loading:", screen);
+    }
 }

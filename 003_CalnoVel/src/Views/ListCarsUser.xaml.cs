@@ -40,6 +40,7 @@ public partial class ListCarsUser : ContentPage
 		catch (Exception ex)
 		{
             // Re-enable here too, or a failed navigation would leave the list dead.
+            UserDialogs.Instance.HideLoading();
             listViewCars.IsEnabled = true;          
 		}       
     }

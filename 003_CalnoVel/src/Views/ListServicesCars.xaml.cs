@@ -90,7 +90,8 @@ public partial class ListServicesCars : ContentPage
         }
         catch
         {
-            // On failure the loading dialog is not hidden; only the button is re-enabled.
+            // On failure the loading dialog is hidden and the button re-enabled.
+            UserDialogs.Instance.HideLoading();
             ButtonMiKilometraje.IsEnabled = true;
         }
     }
@@ -107,6 +108,7 @@ public partial class ListServicesCars : ContentPage
         }
         catch
         {
+            UserDialogs.Instance.HideLoading();
             ButtonServicioExterno.IsEnabled = true;
         }
     }

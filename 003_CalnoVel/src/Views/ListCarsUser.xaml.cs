@@ -39,8 +39,8 @@ public partial class ListCarsUser : ContentPage
         }
 		catch (Exception ex)
 		{
-            // Re-enable here too, or a failed navigation would leave the list dead.
             UserDialogs.Instance.HideLoading();
+            // Re-enable here too, or a failed navigation would leave the list dead.
             listViewCars.IsEnabled = true;          
 		}       
     }

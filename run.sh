@@ -10,7 +10,7 @@ done
 if curl -s -o /dev/null "http://127.0.0.1:$PORT/"; then echo "port $PORT is in use: set CALNOVEL_API_PORT" >&2; exit 1; fi
 dotnet stubs/CalnoVel.Api/bin/Debug/net10.0/CalnoVel.Api.dll --urls "http://127.0.0.1:$PORT" > /dev/null 2>&1 &
 API=$!
-trap 'kill $API 2>/dev/null' EXIT
+trap 'kill $API 2>/dev/null || true' EXIT
 until curl -s -o /dev/null "http://127.0.0.1:$PORT/"; do
     kill -0 $API 2>/dev/null || { echo "the backend stand-in did not start" >&2; exit 1; }
     sleep 0.2

@@ -123,8 +123,9 @@ public class BridgeTests {
         native.LongPress(new SchedulerHitInfo(3, 4, SchedulerHitTest.Appointment, wednesday, 20, 0));
         native.Tap(new SchedulerHitInfo(7, 8, SchedulerHitTest.AllDayAreaAppointment, thursday, Trip.Id));
         native.Tap(new SchedulerHitInfo(9, 9, SchedulerHitTest.None));
+        native.Tap(new SchedulerHitInfo(7, 8, SchedulerHitTest.AllDayAreaAppointment, thursday, 99));
 
-        Assert.Equal(new[] { "tap", "double", "long", "tap", "tap" }, events.Select(e => e.Item1));
+        Assert.Equal(new[] { "tap", "double", "long", "tap", "tap", "tap" }, events.Select(e => e.Item1));
         var a = events.Select(e => e.Item2).ToList();
         Assert.Equal((new Point(5, 6), Wednesday.AddHours(10), Wednesday.AddHours(10.5), false), (a[0].Point, a[0].IntervalInfo.Start, a[0].IntervalInfo.End, a[0].IntervalInfo.AllDay));
         Assert.Null(a[0].AppointmentInfo);
@@ -134,6 +135,7 @@ public class BridgeTests {
         Assert.Same(Trip, a[3].AppointmentInfo.Appointment);
         Assert.True(a[3].IntervalInfo.AllDay);
         Assert.Equal((new Point(9, 9), null, null), (a[4].Point, a[4].IntervalInfo, a[4].AppointmentInfo));
+        Assert.Equal((Trip.Start, true, null), (a[5].IntervalInfo.Start, a[5].IntervalInfo.AllDay, a[5].AppointmentInfo));
 
         var (_, month, nativeMonth) = ConnectMonth();
         SchedulerGestureEventArgs tapped = null;
@@ -143,6 +145,8 @@ public class BridgeTests {
         nativeMonth.Tap(new SchedulerHitInfo(0, 0, SchedulerHitTest.Appointment, weekOfMeeting.LogicalIndex, column, 0));
         Assert.Equal((Wednesday, Wednesday.AddDays(1)), (tapped.IntervalInfo.Start, tapped.IntervalInfo.End));
         Assert.Same(Meeting, tapped.AppointmentInfo.Appointment);
+        nativeMonth.Tap(new SchedulerHitInfo(0, 0, SchedulerHitTest.AllDayAreaAppointment, weekOfMeeting.LogicalIndex, column, 99));
+        Assert.Equal((Wednesday, null), (tapped.IntervalInfo.Start, tapped.AppointmentInfo));
     }
 
     [Fact]

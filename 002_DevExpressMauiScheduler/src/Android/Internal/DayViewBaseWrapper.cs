@@ -231,13 +231,14 @@ namespace DevExpress.Maui.Scheduler.Android.Internal {
 				AppointmentViewModel aptVm;
 				if (allDayHit) {
 					long id = (long)hitInfo.Indices.Poll();
-					// All-day appointments are matched by id and may yield null if no appointment
-					// has that id.
+					// All-day appointments are matched by id; an id that none has reports only the
+					// cell.
 					aptVm = result.Appointments.SingleOrDefault(aptVm => aptVm.Id == id);
 				}else {
 					aptVm = result.Appointments[(int)hitInfo.Indices.Poll()];
 				}
-				return new SchedulerGestureEventArgs(point, intervalInfo, new AppointmentInfo(aptVm.Appointment));
+				if (aptVm != null)
+					return new SchedulerGestureEventArgs(point, intervalInfo, new AppointmentInfo(aptVm.Appointment));
 			}
 			return new SchedulerGestureEventArgs(point, intervalInfo);
 		}

@@ -164,7 +164,8 @@ namespace DevExpress.Maui.Scheduler.Android.Internal {
 				}else {
 					aptVm = result.Appointments[(int)hitInfo.Indices.Poll()];
 				}
-				return new SchedulerGestureEventArgs(point, intervalInfo, new AppointmentInfo(aptVm.Appointment));
+				if (aptVm != null)
+					return new SchedulerGestureEventArgs(point, intervalInfo, new AppointmentInfo(aptVm.Appointment));
 			}
 			return new SchedulerGestureEventArgs(point, intervalInfo);
 		}

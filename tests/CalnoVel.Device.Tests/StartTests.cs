@@ -28,7 +28,8 @@ public class StartTests
     public async Task AFailedOpenLeavesNoLoadingDialog()
     {
         var api = await ApiServer.StartAsync();
-        Environment.SetEnvironmentVariable("CALNOVEL_API_URL", api.Urls.First());
+        var url = api.Urls.First();
+        Environment.SetEnvironmentVariable("CALNOVEL_API_URL", url);
         Environment.SetEnvironmentVariable("CALNOVEL_PREFERENCES", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"));
         var phone = new Phone(TextReader.Null, TextWriter.Null);
         phone.Start();
@@ -41,6 +42,13 @@ public class StartTests
         var screen = phone.Run("tap MiKilometraje");
 
         Assert.Contains("== ListServicesCars ==", screen);
+        Assert.DoesNotContain("(loading:", screen);
+
+        // A restarted backend no longer knows the token: the tap signs in again.
+        await using var restarted = await ApiServer.StartAsync(new Uri(url).Port);
+        screen = phone.Run("tap InformarServicioExterno");
+
+        Assert.Contains("== ListCarsUser ==", screen);
         Assert.DoesNotContain("(loading:", screen);
     }
 }

@@ -88,11 +88,18 @@ public partial class ListServicesCars : ContentPage
             UserDialogs.Instance.HideLoading();
             ButtonMiKilometraje.IsEnabled = true;
         }
-        catch
+        catch (UnauthorizedException)
         {
-            // On failure the loading dialog is hidden and the button re-enabled.
             UserDialogs.Instance.HideLoading();
             ButtonMiKilometraje.IsEnabled = true;
+            LoginHelper.LoginAndRestart("ListaAutos");
+        }
+        catch (Exception ex)
+        {
+            // On failure the loading dialog is hidden, the button re-enabled and the error shown.
+            UserDialogs.Instance.HideLoading();
+            ButtonMiKilometraje.IsEnabled = true;
+            await DisplayAlert("Error", ex.Message ?? "", "OK");
         }
     }
 
@@ -106,10 +113,17 @@ public partial class ListServicesCars : ContentPage
             UserDialogs.Instance.HideLoading();
             ButtonServicioExterno.IsEnabled = true;
         }
-        catch
+        catch (UnauthorizedException)
         {
             UserDialogs.Instance.HideLoading();
             ButtonServicioExterno.IsEnabled = true;
+            LoginHelper.LoginAndRestart("ListaAutos");
+        }
+        catch (Exception ex)
+        {
+            UserDialogs.Instance.HideLoading();
+            ButtonServicioExterno.IsEnabled = true;
+            await DisplayAlert("Error", ex.Message ?? "", "OK");
         }
     }
 

@@ -65,9 +65,7 @@ namespace DevExpress.Maui.Scheduler {
 			get { return (Color)GetValue(Element.CellAppearance, MonthViewCellAppearance.DayNumberTextColorProperty, "MonthCell_DayNumberTextStyle_Color"); }
 		}
 		public FontAttributes CellDayNumberTextFontAttributes {
-			// The inner cast is redundant with the outer one but harmless; both unbox the property
-			// default.
-			get { return (FontAttributes)GetValue(Element.CellAppearance, MonthViewCellAppearance.DayNumberTextFontAttributesProperty, () => (FontAttributes)MonthViewCellAppearance.DayNumberTextFontAttributesProperty.DefaultValue); }
+			get { return (FontAttributes)GetValue(Element.CellAppearance, MonthViewCellAppearance.DayNumberTextFontAttributesProperty, () => MonthViewCellAppearance.DayNumberTextFontAttributesProperty.DefaultValue); }
 		}
 		/// <summary>
 		/// Font family defaults come from the property default; when that is null the platform font

@@ -203,24 +203,24 @@ namespace DevExpress.Maui.Scheduler.Android.Internal {
 			DateTimeRange cellInterval;
 			ICellContainerViewModel result = null;
 			var vd = Element.VisualData;
-			var transformKey = hitInfo.Indices.Poll();
-			if (vd is DayViewVisualData dayContainer) {
+			var logicalIndex = hitInfo.Indices.Poll();
+			if (vd is DayViewVisualData dayVisualData) {
 				if (allDayHit) {
 					// Containers are looked up by logical index through binary search, so the
 					// lists must be sorted by LogicalIndex.
-					var index = dayContainer.AllDayCellContainers.BinarySearch((int)transformKey, (vm) => vm.LogicalIndex);
-					result = dayContainer.AllDayCellContainers[index];
+					var index = dayVisualData.AllDayCellContainers.BinarySearch((int)logicalIndex, (vm) => vm.LogicalIndex);
+					result = dayVisualData.AllDayCellContainers[index];
 					// All-day hits take the whole container interval; no column index is polled.
 					cellInterval = result.Interval;
 				} else {
-					var index = dayContainer.CellContainers.BinarySearch((int)transformKey, (vm) => vm.LogicalIndex);
-					result = dayContainer.CellContainers[index];
+					var index = dayVisualData.CellContainers.BinarySearch((int)logicalIndex, (vm) => vm.LogicalIndex);
+					result = dayVisualData.CellContainers[index];
 					var columnIndex = (int)hitInfo.Indices.Poll();
 					cellInterval = result.Cells[columnIndex].Interval;
 				}
-			}else if(vd is MonthViewVisualData monthContainer) {
-				var index = monthContainer.Weeks.BinarySearch((int)transformKey, (vm) => vm.LogicalIndex);
-				result = monthContainer.Weeks[index];
+			}else if(vd is MonthViewVisualData monthVisualData) {
+				var index = monthVisualData.Weeks.BinarySearch((int)logicalIndex, (vm) => vm.LogicalIndex);
+				result = monthVisualData.Weeks[index];
 				var columnIndex = (int)hitInfo.Indices.Poll();
 				cellInterval = result.Cells[columnIndex].Interval;				
 			}else {

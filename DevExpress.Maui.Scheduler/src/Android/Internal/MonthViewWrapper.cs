@@ -134,22 +134,22 @@ namespace DevExpress.Maui.Scheduler.Android.Internal {
 			DateTimeRange cellInterval;
 			ICellContainerViewModel result = null;
 			var vd = Element.VisualData;
-			var transformKey = hitInfo.Indices.Poll();
-			if (vd is DayViewVisualData dayContainer) {
+			var logicalIndex = hitInfo.Indices.Poll();
+			if (vd is DayViewVisualData dayVisualData) {
 				if (allDayHit) {
-					var index = dayContainer.AllDayCellContainers.BinarySearch((int)transformKey, (vm) => vm.LogicalIndex);
-					result = dayContainer.AllDayCellContainers[index];
+					var index = dayVisualData.AllDayCellContainers.BinarySearch((int)logicalIndex, (vm) => vm.LogicalIndex);
+					result = dayVisualData.AllDayCellContainers[index];
 					cellInterval = result.Interval;
 				} else {
-					var index = dayContainer.CellContainers.BinarySearch((int)transformKey, (vm) => vm.LogicalIndex);
-					result = dayContainer.CellContainers[index];
+					var index = dayVisualData.CellContainers.BinarySearch((int)logicalIndex, (vm) => vm.LogicalIndex);
+					result = dayVisualData.CellContainers[index];
 					var columnIndex = (int)hitInfo.Indices.Poll();
 					cellInterval = result.Cells[columnIndex].Interval;
 				}
-			}else if(vd is MonthViewVisualData monthContainer) {
+			}else if(vd is MonthViewVisualData monthVisualData) {
 				// Weeks must be sorted by LogicalIndex for the binary search.
-				var index = monthContainer.Weeks.BinarySearch((int)transformKey, (vm) => vm.LogicalIndex);
-				result = monthContainer.Weeks[index];
+				var index = monthVisualData.Weeks.BinarySearch((int)logicalIndex, (vm) => vm.LogicalIndex);
+				result = monthVisualData.Weeks[index];
 				var columnIndex = (int)hitInfo.Indices.Poll();
 				cellInterval = result.Cells[columnIndex].Interval;				
 			}else {
@@ -187,7 +187,6 @@ namespace DevExpress.Maui.Scheduler.Android.Internal {
 				return new WeekContainerViewInfo[0];
 			}
 			var result = new List<WeekContainerViewInfo>(currentUpdateDescriptor.NewContainers.Count);
-			var element = Element;
 			var weeksVisualData = (Element.VisualData as MonthViewVisualData).Weeks;
 			for (int i = 0, count = weeksVisualData.Count; i < count; i++) {
 				var weekContainerVm = weeksVisualData[i];
@@ -195,7 +194,7 @@ namespace DevExpress.Maui.Scheduler.Android.Internal {
 				// already on screen keep their view infos.
 				if (currentUpdateDescriptor.NewContainers.Contains(weekContainerVm.LogicalIndex)) {
 					weekContainerVm.Invalidate();
-					var newViewInfo = ViewInfoFactory.CreateWeekContainerViewInfo(Context, element, weekContainerVm, viewLoaders);
+					var newViewInfo = ViewInfoFactory.CreateWeekContainerViewInfo(Context, Element, weekContainerVm, viewLoaders);
 					result.Add(newViewInfo);
 				}
 			}
@@ -208,15 +207,14 @@ namespace DevExpress.Maui.Scheduler.Android.Internal {
 		/// scrolling, every week is rebuilt.
 		/// </summary>
 		internal IList<WeekContainerViewInfo> UpdateAppointmentViewPort(double appointmentsViewPort) {
-			var element = Element;
-			var visualData = element.VisualData as MonthViewVisualData;
+			var visualData = Element.VisualData as MonthViewVisualData;
 			visualData.AppointmentsViewPort = appointmentsViewPort;
 			var weeksVisualData = visualData.Weeks;
 			IList<WeekContainerViewInfo> result = new List<WeekContainerViewInfo>(weeksVisualData.Count);
 			for (int i = 0; i < weeksVisualData.Count; i++) {
 				var weekContainerVm = weeksVisualData[i];
 				weekContainerVm.Invalidate();
-				var newViewInfo = ViewInfoFactory.CreateWeekContainerViewInfo(Context, element, weekContainerVm, viewLoaders);
+				var newViewInfo = ViewInfoFactory.CreateWeekContainerViewInfo(Context, Element, weekContainerVm, viewLoaders);
 				result.Add(newViewInfo);
 			}
 			return result;

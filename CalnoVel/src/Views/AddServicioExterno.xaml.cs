@@ -19,7 +19,7 @@ public partial class AddServicioExterno : ContentPage
         Dominio.Text = vehiculo.dominio;
         KmActual.Text = vehiculo.kilometrajeActual.ToString();      
         // The id is kept in a hidden label because the click handler reads it back from there.
-        vehiculoIdText.Text = (vehiculoId.ToString());
+        vehiculoIdText.Text = vehiculoId.ToString();
     }
 
     private async void btnConfirmarServicioExterno_Clicked(object sender, EventArgs e)

@@ -38,9 +38,7 @@ public partial class InfoSeltanix : ContentPage
 
         // Asks the OS whether any app handles the whatsapp scheme and waits for the answer before
         // choosing between opening the chat and showing the alert.
-        var test = Launcher.CanOpenAsync($"whatsapp://send?phone={WpNumber}").Result;
-
-        if (test == true)
+        if (Launcher.CanOpenAsync($"whatsapp://send?phone={WpNumber}").Result)
         {
             // The message is placed in the URL text parameter exactly as passed.
             Launcher.OpenAsync($"whatsapp://send?phone={WpNumber}&text={message}");

@@ -77,7 +77,7 @@ public partial class MiKilometraje : ContentPage
                 KilometrajeActualText.HelpText = "Ingrese Kilometraje";
                 return;
             }
-            viewModelMiKilometraje.UpdateKilometraje(_vehiculoId,Convert.ToInt32(nuevoKmValue));
+            viewModelMiKilometraje.UpdateKilometraje(_vehiculoId, nuevoKmValue);
 
             KilometrajeActualText.AllowNullValue = true;
             KilometrajeActualText.Value = null;
@@ -104,12 +104,12 @@ public partial class MiKilometraje : ContentPage
         try
         {
             Button button = (Button)sender;
-            int idMensajeDelete = Convert.ToInt32(button.CommandParameter);
+            int idKilometrajeDelete = Convert.ToInt32(button.CommandParameter);
             // Any answer other than "Si", including dismissing the sheet, deletes nothing.
             string actionSheetValue = await DisplayActionSheet("¿Confirma la eliminación?", null, null, "Si", "No");
             if (actionSheetValue == "Si")
             {
-                viewModelMiKilometraje.DeleteKilometraje(idMensajeDelete);
+                viewModelMiKilometraje.DeleteKilometraje(idKilometrajeDelete);
                 viewModelMiKilometraje.ClearStorage(_vehiculoId);
                 OnAppearing();
             }

@@ -21,7 +21,6 @@ namespace CalnoVel.Views
         {
             try
             {
-                var email = EmailText.Text;
                 // Empty or null email jumps to the catch, so the user sees the message in an alert
                 // and the form stays as it was.
                 if (string.IsNullOrEmpty(EmailText.Text))
